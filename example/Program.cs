@@ -3,62 +3,53 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using static Scenes;
+using static UnityEngine.Engine;
 
-Scenes.Register();
+Register();
 SceneManager.LoadScene("Menu");
-Engine.Frame();
-Scenes.Find<MenuSwitcher>().loadHowTo();
-Engine.Frame();
-Scenes.Find<HowToSwitcher>().goToMenu();
-Engine.Frame();
-Scenes.Find<MenuSwitcher>().goToCredits();
-Engine.Frame();
-Scenes.Find<CreditsSwitcher>().goToMenu();
-Engine.Frame();
-Scenes.Find<MenuSwitcher>().goToStory();
-Engine.Frame();
-var story = Scenes.Find<StorySwitcher>();
-for (int page = 0; page < 3; page++)
-{
-    story.spriteChange();
-    Console.WriteLine("Story page: " + GameObject.Find("StoryPage").GetComponent<SpriteRenderer>().sprite.name);
-}
-story.spriteChange();
-Engine.Frame();
-Scenes.Find<AvoidSwitcher>().goToPlay();
-Engine.Frame();
+Frame();
+Find<MenuSwitcher>().loadHowTo();
+Find<HowToSwitcher>().goToMenu();
+Find<MenuSwitcher>().goToCredits();
+Find<CreditsSwitcher>().goToMenu();
+Find<MenuSwitcher>().goToStory();
+Frame();
+for (int page = 0; page < 4; page++) Find<StorySwitcher>().spriteChange();
+Frame();
+Find<AvoidSwitcher>().goToPlay();
+Frame();
 
-var manager = Scenes.Find<GameManager>();
-var dog = GameObject.Find("rocketDog");
+var manager = Find<GameManager>();
+var dog = GameObject.Find("rocketDog").GetComponent<Collider2D>();
 Input.axes["Horizontal"] = 1;
-for (int i = 0; i < 10; i++) Engine.Frame();
+for (int i = 0; i < 10; i++) Frame();
 Input.axes["Horizontal"] = 0;
-Console.WriteLine("rocketDog at " + dog.transform.position);
 foreach (var name in new[] { "bone", "chocolate" })
 {
     var item = GameObject.Find(name);
-    item.SendMessage("OnTriggerEnter2D", dog.GetComponent<Collider2D>());
+    item.SendMessage("OnTriggerEnter2D", dog);
     Input.keys.Add(KeyCode.Space);
-    Engine.Frame();
+    Frame();
     Input.keys.Clear();
-    item.SendMessage("OnTriggerExit2D", dog.GetComponent<Collider2D>());
-    Engine.Frame();
+    item.SendMessage("OnTriggerExit2D", dog);
+    Frame();
     Console.WriteLine("After grabbing " + name + ": " + manager.text.text);
 }
 Input.keys.Add(KeyCode.Space);
-Engine.Frame();
+Frame();
 Input.keys.Clear();
-Engine.Frame();
+Frame();
 Console.WriteLine("After Space with no item: " + manager.text.text);
-for (int i = 0; i < 50; i++) Engine.Frame();
+for (int i = 0; i < 50; i++) Frame();
 foreach (var name in new[] { "bone(Clone)", "chocolate(Clone)" })
 {
     Console.WriteLine(name + " at " + GameObject.Find(name).transform.position);
 }
-GameObject.Find("EndTrigger").SendMessage("OnTriggerEnter2D", dog.GetComponent<Collider2D>());
-Engine.Frame();
+GameObject.Find("EndTrigger").SendMessage("OnTriggerEnter2D", dog);
+Frame();
 Console.WriteLine(manager.finalScore.text);
-while (GameObject.Find("EndBackground") == null) Engine.Frame();
-Engine.Frame();
-Scenes.Find<EndSwitcher>().spriteChange();
+while (GameObject.Find("EndBackground") == null) Frame();
+Frame();
+Find<EndSwitcher>().spriteChange();
 Console.WriteLine("EndBackground shows: " + GameObject.Find("EndBackground").GetComponent<SpriteRenderer>().sprite.name);

@@ -1,25 +1,20 @@
 // The engine's part: the build settings and each scene the scripts load by name, built in code with just
 // the objects the scripts look up or are attached to. Sprites are blank named placeholders.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static class Scenes
 {
+    // Each builder is named after its scene.
     public static void Register()
     {
-        var scenes = new Dictionary<string, Action>
+        foreach (var build in new Action[] { Menu, HowTo, Credits, Story, AvoidInfo, SampleScene, EndScene })
         {
-            ["Menu"] = Menu, ["HowTo"] = HowTo, ["Credits"] = Credits, ["Story"] = Story,
-            ["AvoidInfo"] = AvoidInfo, ["SampleScene"] = SampleScene, ["EndScene"] = EndScene,
-        };
-        foreach (var (name, build) in scenes)
-        {
-            SceneManager.buildSettings[name] = () =>
+            SceneManager.buildSettings[build.Method.Name] = () =>
             {
-                Console.WriteLine("Scene: " + name);
+                Console.WriteLine("Scene: " + build.Method.Name);
                 build();
             };
         }

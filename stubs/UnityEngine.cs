@@ -67,7 +67,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class Transform : Component
@@ -170,12 +169,6 @@ namespace UnityEngine
 
         internal static void Schedule(float delay, Action call) => pending.Add((Time.time + delay, call));
 
-        internal static void Clear()
-        {
-            objects.Clear();
-            pending.Clear();
-        }
-
         public static void Frame()
         {
             Time.time += Time.deltaTime;
@@ -221,7 +214,8 @@ namespace UnityEngine.SceneManagement
                 Debug.Log("Scene '" + sceneName + "' is not in the build settings");
                 return;
             }
-            Engine.Clear();
+            Engine.objects.Clear();
+            Engine.pending.Clear();
             build();
         }
     }
