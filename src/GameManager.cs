@@ -13,8 +13,9 @@ public class GameManager : MonoBehaviour
 
     private void Start()
     {
-        // Statics outlive scene loads, so the score is reset on each Start.
+        // Statics outlive scene loads, so the score and the end-of-level flag are reset on each Start.
         score = 0;
+        endOfLevel = false;
         finalScore.enabled = false;
     }
 

@@ -167,6 +167,8 @@ public class JobTests
         Assert.False(Loaded("EndBackground"));
         Frames(10);
         Assert.True(Loaded("EndBackground"));
+        Load("SampleScene");
+        Assert.False(Find<GameManager>().finalScore.enabled);
     }
 
     [Fact]
